@@ -28,6 +28,8 @@ namespace WICDS_Manager
 						textBoxAdminPassword.Text = inicontent[GetLine("AdminPassword")+1].ToString();
 						if (inicontent[GetLine("ShowAdminTag")+1].ToString() == "1")
 							checkBoxShowAdminTag.Checked = true;
+						else
+							checkBoxShowAdminTag.Checked = false;
 						if (inicontent[GetLine("ReportToMassgate")+1].ToString() == "1")
 							radioButtonInternet.Checked = true;
 						if (inicontent[GetLine("ReportToMassgate")+1].ToString() == "0")
@@ -51,8 +53,12 @@ namespace WICDS_Manager
 						trackBarMaxPlayers.Value = Convert.ToInt32(inicontent[GetLine("MaxPlayers")+1]);
 						if (inicontent[GetLine("StayOnTeam")+1].ToString() == "1")
 							checkBoxStayOnTeam.Checked = true;
+						else
+							checkBoxStayOnTeam.Checked = false;
 						if (inicontent[GetLine("AutoBalanceTeams")+1].ToString() == "1")
 							checkBoxAutoBalanceTeams.Checked = true;
+						else
+							checkBoxAutoBalanceTeams.Checked = false;
 						if (checkBoxAutoBalanceTeams.Checked == true)
 						{
 							labelMaxTeamImbalanceCount.Enabled = true;
@@ -72,10 +78,16 @@ namespace WICDS_Manager
 						textBoxMaxTeamImbalanceCount.Text = inicontent[GetLine("MaxTeamImbalanceCount")+1].ToString();
 						if (inicontent[GetLine("AllowSpectating")+1].ToString() == "1")
 							checkBoxAllowSpectating.Checked = true;
+						else
+							checkBoxAllowSpectating.Checked = false;
 						if (inicontent[GetLine("AllowFreeSpectating")+1].ToString() == "1")
 							checkBoxAllowFreeSpectating.Checked = true;
+						else
+							checkBoxAllowFreeSpectating.Checked = false;
 						if (inicontent[GetLine("AllowSpectatorVoting")+1].ToString() == "1")
 							checkBoxAllowSpectatorVoting.Checked = true;
+						else
+							checkBoxAllowSpectatorVoting.Checked = false;
 						
 						// MapPool
 						textBoxMapCycleDatei.Text = inicontent[GetLine("MapCycleFile")+1].ToString();
@@ -225,14 +237,24 @@ namespace WICDS_Manager
 						textBoxBannerUrl.Text = inicontent[GetLine("BannerUrl")+1].ToString();
 						if (inicontent[GetLine("FPMMode")+1].ToString() == "1")
 							checkBoxFPMMode.Checked = true;
+						else
+							checkBoxFPMMode.Checked = false;
 						if (inicontent[GetLine("NonLinearDominationDisabled")+1].ToString() == "1")
 							checkBoxNonLinearDominationDisabled.Checked = true;
+						else
+							checkBoxNonLinearDominationDisabled.Checked = false;
 						if (inicontent[GetLine("UseCDKey")+1].ToString() == "yes")
 							checkBoxUseCDKey.Checked = true;
+						else
+							checkBoxUseCDKey.Checked = false;
 						if (inicontent[GetLine("RankedFlag")+1].ToString() == "1")
 							checkBoxRankedFlag.Checked = true;
+						else
+							checkBoxRankedFlag.Checked = false;
 						if (inicontent[GetLine("TournamentFlag")+1].ToString() == "1")
 							checkBoxTournamentFlag.Checked = true;
+						else
+							checkBoxTournamentFlag.Checked = false;
 						textBoxQueryport.Text = inicontent[GetLine("QueryPort")+1].ToString();
 						textBoxPortRange.Text = inicontent[GetLine("GamePortRangeStart")+1].ToString();
 						textBoxAdminPort.Text = inicontent[GetLine("AdminPort")+1].ToString();
@@ -253,6 +275,140 @@ namespace WICDS_Manager
 			}
 			else{
 				toolStripStatusLabel1.Text = message4;
+			}
+		}
+		
+		//Speichern der wic_ds.ini und der MapCycle-Datei
+		public void Speichern(){
+			
+			// Allgemein
+			inicontent[GetLine("GameName")+1] = textBoxGameName.Text;
+			inicontent[GetLine("ModName")+1] = textBoxModName.Text;
+			inicontent[GetLine("Password")+1] = textBoxPassword.Text;
+			inicontent[GetLine("AdminPassword")+1] = textBoxAdminPassword.Text;
+			inicontent[GetLine("ShowAdminTag")+1] = checkBoxShowAdminTag.Checked ? "1" : "0";
+			if (radioButtonInternet.Checked == true)
+				inicontent[GetLine("ReportToMassgate")+1] = "1";
+			if (radioButtonLan.Checked == true)
+				inicontent[GetLine("ReportToMassgate")+1] = "0";
+			
+			if (comboBoxModus.Text == "Normal")
+				inicontent[GetLine("MatchMode")+1] = "0";
+			else
+				if (comboBoxModus.Text == "Match" || comboBoxModus.Text == "Clan-Match")
+			{
+				inicontent[GetLine("MatchMode")+1] = "1";
+				inicontent[GetLine("ClanMatchFlag")+1] = comboBoxModus.Text == "Clan-Match" ? "1" : "0";
+			}
+			
+			// Spieler
+			inicontent[GetLine("MinPlayers")+1] = trackBarMinPlayers.Value.ToString();
+			inicontent[GetLine("MaxPlayers")+1] = trackBarMaxPlayers.Value.ToString();
+			inicontent[GetLine("StayOnTeam")+1] = checkBoxStayOnTeam.Checked ? "1" : "0";
+			inicontent[GetLine("AutoBalanceTeams")+1] = checkBoxAutoBalanceTeams.Checked ? "1" : "0";
+			inicontent[GetLine("MaxNumAllowedTeamChanges")+1] = textBoxMaxNumAllowedTeamChanges.Text;
+			inicontent[GetLine("AutoBalanceStartDelay")+1] = textBoxAutoBalanceStartDelay.Text;
+			inicontent[GetLine("MaxTeamImbalanceCount")+1] = textBoxMaxTeamImbalanceCount.Text;
+			inicontent[GetLine("AllowSpectating")+1] = checkBoxAllowSpectating.Checked ? "1" : "0";
+			inicontent[GetLine("AllowFreeSpectating")+1] = checkBoxAllowFreeSpectating.Checked ? "1" : "0";
+			inicontent[GetLine("AllowSpectatorVoting")+1] = checkBoxAllowSpectatorVoting.Checked ? "1" : "0";
+			
+			// MapPool
+			inicontent[GetLine("MapCycleFile")+1] = textBoxMapCycleDatei.Text;
+			inicontent[GetLine("RandomMapCycle")+1] = checkBoxRandomMapCycle.Checked ? "1" : "0";
+			mappool.Clear();
+			foreach (string zeile in listBoxMapPool.Items)
+			{
+				mappool.Add(zeile);
+			}
+			
+			// Bot-Modus
+			if (comboBoxBotMode.Text == "Teamausgleich")
+				inicontent[GetLine("BotMode")+1] = "1";
+			else
+				if (comboBoxBotMode.Text == "Spieler vs Bots")
+				inicontent[GetLine("BotMode")+1] = "2";
+			else
+				if (comboBoxBotMode.Text == "Erweitert")
+				inicontent[GetLine("BotMode")+1] = "3";
+			else
+				inicontent[GetLine("BotMode")+1] = "0";
+			
+			inicontent[GetLine("BotMode_AutoEven_NumPlayersPerTeam")+1] = trackBarBotMode_AutoEven_NumPlayersPerTeam.Value.ToString();
+			if (comboBoxBotMode_AutoEven_BotDifficulty.Text == "Leicht")
+				inicontent[GetLine("BotMode_AutoEven_BotDifficulty")+1] = "0";
+			else
+				if (comboBoxBotMode_AutoEven_BotDifficulty.Text == "Mittel")
+				inicontent[GetLine("BotMode_AutoEven_BotDifficulty")+1] = "1";
+			else
+				inicontent[GetLine("BotMode_AutoEven_BotDifficulty")+1] = "2";
+			
+			inicontent[GetLine("BotMode_PvsB_NumBots")+1] = trackBarBotMode_PvsB_NumBots.Value.ToString();
+			if (comboBoxBotMode_PvsB_BotDifficulty.Text == "Leicht")
+				inicontent[GetLine("BotMode_PvsB_BotDifficulty")+1] = "0";
+			else
+				if (comboBoxBotMode_PvsB_BotDifficulty.Text == "Mittel")
+				inicontent[GetLine("BotMode_PvsB_BotDifficulty")+1] = "1";
+			else
+				inicontent[GetLine("BotMode_PvsB_BotDifficulty")+1] = "2";
+			
+			if (comboBoxBotMode_PvsB_BotTeam.Text == "USA / Nato")
+				inicontent[GetLine("BotMode_PvsB_BotTeam")+1] = "0";
+			else
+				inicontent[GetLine("BotMode_PvsB_BotTeam")+1] = "1";
+			
+			// Erweitert: textBoxActive1 bis textBoxAIDefinition8 für Team1, textBoxActive2_1 bis textBoxAIDefinition2_8 für Team2
+			for (int team = 1; team <= 2; team++)
+			{
+				for (int bot = 1; bot <= 8; bot++)
+				{
+					foreach (string feld in new string[] {"Active", "Difficulty", "RoleId", "AIDefinition"})
+					{
+						inicontent[GetLine("BotMode_Advanced_Team"+team+"Bot"+bot+"_"+feld)+1] = Controls.Find("textBox"+feld+(team == 1 ? "" : "2_")+bot, true)[0].Text;
+					}
+				}
+			}
+			
+			// Fortgeschritten
+			inicontent[GetLine("TimeLimitMultiplier")+1] = textBoxTimeLimitMultiplier.Text;
+			inicontent[GetLine("MaxAllowedIdleTime")+1] = textBoxMaxAllowedIdleTime.Text;
+			inicontent[GetLine("ChatTimeSpan")+1] = textBoxChatTimeSpan.Text;
+			inicontent[GetLine("MaxChatMessages")+1] = textBoxMaxChatMessages.Text;
+			inicontent[GetLine("ChatSpamMuteTime")+1] = textBoxChatSpamMuteTime.Text;
+			inicontent[GetLine("RequestTimeSpan")+1] = textBoxRequestTimeSpan.Text;
+			inicontent[GetLine("MaxRequests")+1] = textBoxMaxRequests.Text;
+			inicontent[GetLine("RequestSpamMuteTime")+1] = textBoxRequestSpamMuteTime.Text;
+			inicontent[GetLine("FriendlyFireLimit")+1] = textBoxFriendlyFireLimit.Text;
+			inicontent[GetLine("BanFileName")+1] = textBoxBanFileName.Text;
+			inicontent[GetLine("BanTime")+1] = textBoxBanTime.Text;
+			inicontent[GetLine("MessageOfTheDayFile")+1] = textBoxMessageOfTheDayFile.Text;
+			inicontent[GetLine("BannerUrl")+1] = textBoxBannerUrl.Text;
+			inicontent[GetLine("FPMMode")+1] = checkBoxFPMMode.Checked ? "1" : "0";
+			inicontent[GetLine("NonLinearDominationDisabled")+1] = checkBoxNonLinearDominationDisabled.Checked ? "1" : "0";
+			inicontent[GetLine("UseCDKey")+1] = checkBoxUseCDKey.Checked ? "yes" : "no";
+			inicontent[GetLine("RankedFlag")+1] = checkBoxRankedFlag.Checked ? "1" : "0";
+			inicontent[GetLine("TournamentFlag")+1] = checkBoxTournamentFlag.Checked ? "1" : "0";
+			inicontent[GetLine("QueryPort")+1] = textBoxQueryport.Text;
+			inicontent[GetLine("GamePortRangeStart")+1] = textBoxPortRange.Text;
+			inicontent[GetLine("AdminPort")+1] = textBoxAdminPort.Text;
+			inicontent[GetLine("PrivateIP")+1] = textBoxPrivateIP.Text;
+			inicontent[GetLine("RestartInterval")+1] = textBoxRestartInterval.Text;
+			inicontent[GetLine("UseFireWallSettingsFlag")+1] = checkBoxUseFireWallSettingsFlag.Checked ? "1" : "0";
+			
+			errorcode = WriteFile(dateiPfad, inicontent);
+			
+			if (errorcode == 0){
+				errorcode = WriteFile(dateiPfad.Substring(0, dateiPfad.Length-10)+textBoxMapCycleDatei.Text, mappool);
+				
+				if (errorcode == 0){
+					toolStripStatusLabel1.Text = message5;
+				}
+				else{
+					toolStripStatusLabel1.Text = message7;
+				}
+			}
+			else{
+				toolStripStatusLabel1.Text = message6;
 			}
 		}
 	}

@@ -17,6 +17,82 @@ namespace WICDS_Manager
 			}
 		}
 		
+		void buttonEinsHoch_Click(object sender, EventArgs e)
+		{
+			if (listBoxMapPool.Text != "" && listBoxMapPool.SelectedIndex > 0)
+			{
+				selIndex = listBoxMapPool.SelectedIndex;
+				listBoxMapPool.Items.Insert(selIndex - 1, listBoxMapPool.SelectedItem);
+				listBoxMapPool.Items.RemoveAt(selIndex + 1);
+				listBoxMapPool.SelectedIndex = selIndex - 1;
+			}
+		}
+		
+		void buttonNachRechts_Click(object sender, EventArgs e)
+		{
+			if (listBoxAlleMaps.Text != "")
+			{
+				listBoxMapPool.Items.Add(listBoxAlleMaps.SelectedItem);
+			}
+		}
+		
+		void buttonNachRechts2_Click(object sender, EventArgs e)
+		{
+			if (textBoxEigeneMaps.Text != "")
+			{
+				listBoxMapPool.Items.Add(textBoxEigeneMaps.Text);
+			}
+		}
+		
+		void buttonNachLinks_Click(object sender, EventArgs e)
+		{
+			if (listBoxMapPool.Text != "")
+			{
+				listBoxMapPool.Items.RemoveAt(listBoxMapPool.SelectedIndex);
+			}
+		}
+		
+		void buttonEinlesen_Click(object sender, EventArgs e)
+		{
+			openFileDialog1.ShowDialog();
+		}
+		
+		void openFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			dateiPfad = openFileDialog1.FileName;
+			listBoxAlleMaps.Items.Clear();
+			listBoxMapPool.Items.Clear();
+			try{
+				Einlesen();
+			}catch{
+				toolStripStatusLabel1.Text = message10;
+			}
+			bool eingelesen = toolStripStatusLabel1.Text == message1;
+			tabControl1.Enabled = eingelesen;
+			buttonSpeichern.Enabled = eingelesen;
+			buttonZurueck.Enabled = eingelesen;
+			buttonStart.Enabled = eingelesen;
+			buttonStop.Enabled = eingelesen;
+		}
+		
+		void buttonSpeichern_Click(object sender, EventArgs e)
+		{
+			try{
+				Speichern();
+			}catch{
+				toolStripStatusLabel1.Text = message8;
+			}
+		}
+		
+		void buttonZurueck_Click(object sender, EventArgs e)
+		{
+			listBoxAlleMaps.Items.Clear();
+			listBoxMapPool.Items.Clear();
+			Einlesen();
+			if (toolStripStatusLabel1.Text == message1)
+				toolStripStatusLabel1.Text = message9;
+		}
+		
 		void buttonStart_Click(object sender, EventArgs e)
 		{
 			try{

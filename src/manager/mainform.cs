@@ -287,6 +287,144 @@ namespace WICDS_Manager {
 			allmaps.Add("do_Vineyard");
 		}
 		
+		/// <summary>
+		/// Setzt die Texte des Fensters und die Statusmeldungen auf Deutsch.
+		/// </summary>
+		private void TextAufDeutsch() {
+			message1 = "wic_ds.ini erfolgreich eingelesen.";
+			message2 = "Die Map-Cycle-Datei konnte nicht eingelesen werden!";
+			message3 = "Die Datei konnte nicht eingelesen werden!";
+			message4 = "Bitte eine wic_ds.ini oder server.ini auswählen!";
+			message5 = "Einstellungen gespeichert.";
+			message6 = "Die ini konnte nicht gespeichert werden!";
+			message7 = "Die Map-Cycle-Datei konnte nicht gespeichert werden!";
+			message8 = "Fehler beim Speichern!";
+			message9 = "Ungespeicherte Änderungen zurückgesetzt.";
+			message10 = "Ungültiger Wert in der Datei!";
+			message11 = "Fehler beim Speichern!";
+			message12 = "Server gestartet.";
+			message13 = "wic_ds.exe konnte nicht gestartet werden!";
+			message14 = "Server gestoppt.";
+			
+			tabServeroptionen.Text = "Serveroptionen";
+			tabErweitert.Text = "Erweiterte Optionen";
+			tabVerbindungsoptionen.Text = "Verbindungsoptionen";
+			labelGameName.Text = "Servername:";
+			labelMatchMode.Text = "Spielmodus:";
+			labelPassword.Text = "Passwort:";
+			labelAdminPassword.Text = "Admin-Passwort:";
+			checkBoxShowAdminTag.Text = "Admin-Tag anzeigen";
+			labelMinPlayers.Text = "Min Spieler:";
+			labelMaxPlayers.Text = "Max Spieler:";
+			labelReportToMassgate.Text = "Anzeigen im:";
+			checkBoxStayOnTeam.Text = "Gleiche Teams bei Mapwechsel";
+			labelMaxNumAllowedTeamChanges.Text = "Anzahl erlaubter Teamwechsel:";
+			checkBoxAutoBalanceTeams.Text = "Teams automatisch ausgleichen";
+			labelMaxTeamImbalanceCount.Text = "-> Toleranz der Teamgröße:";
+			labelAutoBalanceStartDelay.Text = "-> Sek bis zum Ausgleich:";
+			groupBoxZuschauer.Text = "Zuschauer";
+			checkBoxAllowSpectating.Text = "Zuschauer erlauben";
+			checkBoxAllowFreeSpectating.Text = "Erlauben bei allen zu zuschauen";
+			checkBoxAllowSpectatorVoting.Text = "Zuschaueroptionen änderbar";
+			labelZuschauer.Text = "(per Spieler-Voting)";
+			labelAlleMaps.Text = "Offizielle Maps:";
+			labelEigeneMaps.Text = "Eigene Maps:";
+			labelMapPool.Text = "Aktueller Map-Pool:";
+			checkBoxRandomMapCycle.Text = "Zufällige Reihenfolge";
+			labelBotMode.Text = "Bot-Modus:";
+			groupBoxAutoTeams.Text = "Teamausgleich";
+			labelBotMode_AutoEven_NumPlayersPerTeam.Text = "Anzahl:";
+			labelBotMode_AutoEven_BotDifficulty.Text = "Schwierigkeit:";
+			groupBoxPlayervsBots.Text = "Spieler vs Bots";
+			labelBotMode_PvsB_NumBots.Text = "Anzahl:";
+			labelBotMode_PvsB_BotDifficulty.Text = "Schwierigkeit:";
+			labelBotMode_PvsB_BotTeam.Text = "Bot-Team:";
+			groupBoxAdvanced.Text = "Erweitert";
+			label20.Text = "Felder:";
+			labelQueryPort.Text = "Abfrage Port:";
+			labelPortRange.Text = "Portrange:";
+			labelAdminPort.Text = "Admin-Port:";
+			labelPrivateIP.Text = "Server-IP:";
+			labelRestartInterval.Text = "Server beenden nach:";
+			checkBoxUseFireWallSettingsFlag.Text = "Firewall-Modus benutzen";
+			labelWillkommen.Text = "Willkommen beim DS-Manager für World in Conflict";
+			buttonEinlesen.Text = "wic_ds.ini einlesen";
+			buttonSpeichern.Text = "Speichern";
+			buttonZurueck.Text = "Zurücksetzen";
+			buttonStart.Text = "Server starten";
+			buttonStop.Text = "Server stoppen";
+			richTextBoxWillkommen.Text = new ComponentResourceManager(typeof(mainform)).GetString("richTextBoxWillkommen.Text");
+		}
+		
+		/// <summary>
+		/// Setzt die Texte des Fensters und die Statusmeldungen auf Englisch.
+		/// </summary>
+		private void TextAufEnglisch() {
+			message1 = "wic_ds.ini read successfully.";
+			message2 = "The map cycle file could not be read!";
+			message3 = "The file could not be read!";
+			message4 = "Please choose a wic_ds.ini or server.ini!";
+			message5 = "Settings saved.";
+			message6 = "The ini could not be saved!";
+			message7 = "The map cycle file could not be saved!";
+			message8 = "Error while saving!";
+			message9 = "Unsaved changes reset.";
+			message10 = "Invalid value in the file!";
+			message11 = "Error while saving!";
+			message12 = "Server started.";
+			message13 = "wic_ds.exe could not be started!";
+			message14 = "Server stopped.";
+			
+			tabServeroptionen.Text = "Server options";
+			tabErweitert.Text = "Advanced options";
+			tabVerbindungsoptionen.Text = "Connection options";
+			labelGameName.Text = "Server name:";
+			labelMatchMode.Text = "Game mode:";
+			labelPassword.Text = "Password:";
+			labelAdminPassword.Text = "Admin password:";
+			checkBoxShowAdminTag.Text = "Show admin tag";
+			labelMinPlayers.Text = "Min players:";
+			labelMaxPlayers.Text = "Max players:";
+			labelReportToMassgate.Text = "Show in:";
+			checkBoxStayOnTeam.Text = "Same teams on map change";
+			labelMaxNumAllowedTeamChanges.Text = "Allowed team changes:";
+			checkBoxAutoBalanceTeams.Text = "Balance teams automatically";
+			labelMaxTeamImbalanceCount.Text = "-> Team size tolerance:";
+			labelAutoBalanceStartDelay.Text = "-> Sec until balancing:";
+			groupBoxZuschauer.Text = "Spectators";
+			checkBoxAllowSpectating.Text = "Allow spectators";
+			checkBoxAllowFreeSpectating.Text = "Allow spectating everyone";
+			checkBoxAllowSpectatorVoting.Text = "Spectator options changeable";
+			labelZuschauer.Text = "(by player vote)";
+			labelAlleMaps.Text = "Official maps:";
+			labelEigeneMaps.Text = "Custom maps:";
+			labelMapPool.Text = "Current map pool:";
+			checkBoxRandomMapCycle.Text = "Random order";
+			labelBotMode.Text = "Bot mode:";
+			groupBoxAutoTeams.Text = "Team balance";
+			labelBotMode_AutoEven_NumPlayersPerTeam.Text = "Number:";
+			labelBotMode_AutoEven_BotDifficulty.Text = "Difficulty:";
+			groupBoxPlayervsBots.Text = "Players vs bots";
+			labelBotMode_PvsB_NumBots.Text = "Number:";
+			labelBotMode_PvsB_BotDifficulty.Text = "Difficulty:";
+			labelBotMode_PvsB_BotTeam.Text = "Bot team:";
+			groupBoxAdvanced.Text = "Advanced";
+			label20.Text = "Fields:";
+			labelQueryPort.Text = "Query port:";
+			labelPortRange.Text = "Port range:";
+			labelAdminPort.Text = "Admin port:";
+			labelPrivateIP.Text = "Server IP:";
+			labelRestartInterval.Text = "Stop server after:";
+			checkBoxUseFireWallSettingsFlag.Text = "Use firewall mode";
+			labelWillkommen.Text = "Welcome to the DS-Manager for World in Conflict";
+			buttonEinlesen.Text = "Read wic_ds.ini";
+			buttonSpeichern.Text = "Save";
+			buttonZurueck.Text = "Reset";
+			buttonStart.Text = "Start server";
+			buttonStop.Text = "Stop server";
+			richTextBoxWillkommen.Text = "The DS-Manager edits the settings of a World in Conflict dedicated server, so that the wic_ds.ini need not be changed by hand.\n\nHow to use it:\n1. \"Read wic_ds.ini\": choose the server's wic_ds.ini (or server.ini). The map cycle file it names is read as well.\n2. Edit the settings on the tabs. The map pool is put together on the \"Maps\" tab.\n3. \"Save\": writes the changes into the wic_ds.ini and the map cycle file. \"Reset\" discards all unsaved changes.\n4. \"Start server\": saves and starts the wic_ds.exe from the ini's folder. \"Stop server\" ends the server.\n\nThe tooltips name each field's key in the ini.";
+		}
+		
 		// Hilfsmethoden
 		
 		/// <summary>
