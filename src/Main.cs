@@ -96,6 +96,8 @@ namespace WICDS_Manager
 						else
 							checkBoxRandomMapCycle.Checked = false;
 						
+						listBoxAlleMaps.Items.Clear();
+						listBoxMapPool.Items.Clear();
 						foreach (string zeile in allmaps)
 						{
 							listBoxAlleMaps.Items.Add(zeile);

@@ -60,8 +60,6 @@ namespace WICDS_Manager
 		void openFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			dateiPfad = openFileDialog1.FileName;
-			listBoxAlleMaps.Items.Clear();
-			listBoxMapPool.Items.Clear();
 			try{
 				Einlesen();
 			}catch{
@@ -86,8 +84,6 @@ namespace WICDS_Manager
 		
 		void buttonZurueck_Click(object sender, EventArgs e)
 		{
-			listBoxAlleMaps.Items.Clear();
-			listBoxMapPool.Items.Clear();
 			Einlesen();
 			if (toolStripStatusLabel1.Text == message1)
 				toolStripStatusLabel1.Text = message9;
