@@ -213,6 +213,10 @@ namespace WICDS_Manager.Tests
 			Assert.AreEqual(4, Feld<ListBox>("listBoxMapPool").Items.Count);
 			Assert.AreEqual(22, Feld<ListBox>("listBoxAlleMaps").Items.Count);
 			Assert.AreEqual(File.ReadAllText(Path.Combine(wurzel, "stubs/wic_ds/wic_ds.ini")), File.ReadAllText(Path.Combine(ordner, "wic_ds.ini")));
+			
+			File.WriteAllText(Path.Combine(ordner, "wic_ds.ini"), File.ReadAllText(Path.Combine(ordner, "wic_ds.ini")).Replace("[MaxPlayers]\n16", "[MaxPlayers]\n20"));
+			Klick("buttonZurueck");
+			Assert.AreEqual("Ungültiger Wert in der Datei!", Status);
 		}
 		
 		[Test]
@@ -276,6 +280,12 @@ namespace WICDS_Manager.Tests
 			Klick("buttonStop");
 			Assert.AreEqual("Server gestoppt.", Status);
 			Assert.IsFalse(ServerLaeuft(false));
+			
+			Feld<TextBox>("textBoxMapCycleDatei").Text = "maps/mapcycle.txt";
+			Klick("buttonStart");
+			Assert.AreEqual("Die Map-Cycle-Datei konnte nicht gespeichert werden!", Status);
+			Assert.IsTrue(ServerLaeuft(true));
+			Klick("buttonStop");
 		}
 		
 		[Test]

@@ -84,7 +84,11 @@ namespace WICDS_Manager
 		
 		void buttonZurueck_Click(object sender, EventArgs e)
 		{
-			Einlesen();
+			try{
+				Einlesen();
+			}catch{
+				toolStripStatusLabel1.Text = message10;
+			}
 			if (toolStripStatusLabel1.Text == message1)
 				toolStripStatusLabel1.Text = message9;
 		}
@@ -98,7 +102,8 @@ namespace WICDS_Manager
 			}
 			try{
 				System.Diagnostics.Process.Start(dateiPfad.Substring(0, dateiPfad.Length - 10) + "wic_ds.exe");
-				toolStripStatusLabel1.Text = message12;
+				if (toolStripStatusLabel1.Text == message5)
+					toolStripStatusLabel1.Text = message12;
 			}catch{
 				toolStripStatusLabel1.Text = message13;
 			}
