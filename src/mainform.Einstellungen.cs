@@ -19,7 +19,7 @@ namespace WICDS_Manager
 					errorcode = ReadFile(dateiPfad.Substring(0, dateiPfad.Length-10)+inicontent[GetLine("MapCycleFile")+1], mappool);
 					
 					if (errorcode == 0){
-						toolStripStatusLabel1.Text = message1;
+						toolStripStatusLabel1.Text = meldungEingelesen;
 						
 						// Allgemein
 						textBoxGameName.Text = inicontent[GetLine("GameName")+1].ToString();
@@ -268,15 +268,15 @@ namespace WICDS_Manager
 							checkBoxUseFireWallSettingsFlag.Checked = false;
 					}
 					else{
-						toolStripStatusLabel1.Text = message2;
+						toolStripStatusLabel1.Text = meldungMapCycleNichtEingelesen;
 					}
 				}
 				else{
-					toolStripStatusLabel1.Text = message3;
+					toolStripStatusLabel1.Text = meldungNichtEingelesen;
 				}
 			}
 			else{
-				toolStripStatusLabel1.Text = message4;
+				toolStripStatusLabel1.Text = meldungFalscheDatei;
 			}
 		}
 		
@@ -403,14 +403,14 @@ namespace WICDS_Manager
 				errorcode = WriteFile(dateiPfad.Substring(0, dateiPfad.Length-10)+textBoxMapCycleDatei.Text, mappool);
 				
 				if (errorcode == 0){
-					toolStripStatusLabel1.Text = message5;
+					toolStripStatusLabel1.Text = meldungGespeichert;
 				}
 				else{
-					toolStripStatusLabel1.Text = message7;
+					toolStripStatusLabel1.Text = meldungMapCycleNichtGespeichert;
 				}
 			}
 			else{
-				toolStripStatusLabel1.Text = message6;
+				toolStripStatusLabel1.Text = meldungIniNichtGespeichert;
 			}
 		}
 	}

@@ -63,9 +63,9 @@ namespace WICDS_Manager
 			try{
 				Einlesen();
 			}catch{
-				toolStripStatusLabel1.Text = message10;
+				toolStripStatusLabel1.Text = meldungUngueltigerWert;
 			}
-			bool eingelesen = toolStripStatusLabel1.Text == message1;
+			bool eingelesen = toolStripStatusLabel1.Text == meldungEingelesen;
 			tabControl1.Enabled = eingelesen;
 			buttonSpeichern.Enabled = eingelesen;
 			buttonZurueck.Enabled = eingelesen;
@@ -78,7 +78,7 @@ namespace WICDS_Manager
 			try{
 				Speichern();
 			}catch{
-				toolStripStatusLabel1.Text = message8;
+				toolStripStatusLabel1.Text = meldungFehlerBeimSpeichern;
 			}
 		}
 		
@@ -87,10 +87,10 @@ namespace WICDS_Manager
 			try{
 				Einlesen();
 			}catch{
-				toolStripStatusLabel1.Text = message10;
+				toolStripStatusLabel1.Text = meldungUngueltigerWert;
 			}
-			if (toolStripStatusLabel1.Text == message1)
-				toolStripStatusLabel1.Text = message9;
+			if (toolStripStatusLabel1.Text == meldungEingelesen)
+				toolStripStatusLabel1.Text = meldungZurueckgesetzt;
 		}
 		
 		void buttonStart_Click(object sender, EventArgs e)
@@ -98,14 +98,14 @@ namespace WICDS_Manager
 			try{
 				Speichern();
 			}catch{
-				toolStripStatusLabel1.Text = message11;
+				toolStripStatusLabel1.Text = meldungFehlerBeimSpeichernVorStart;
 			}
 			try{
 				System.Diagnostics.Process.Start(dateiPfad.Substring(0, dateiPfad.Length - 10) + "wic_ds.exe");
-				if (toolStripStatusLabel1.Text == message5)
-					toolStripStatusLabel1.Text = message12;
+				if (toolStripStatusLabel1.Text == meldungGespeichert)
+					toolStripStatusLabel1.Text = meldungServerGestartet;
 			}catch{
-				toolStripStatusLabel1.Text = message13;
+				toolStripStatusLabel1.Text = meldungServerNichtGestartet;
 			}
 		}
 		
@@ -115,7 +115,7 @@ namespace WICDS_Manager
 			foreach(System.Diagnostics.Process p in prozList){
 				p.Kill();
 			}
-			toolStripStatusLabel1.Text = message14;
+			toolStripStatusLabel1.Text = meldungServerGestoppt;
 		}
 		
 		void buttonGerman_Click(object sender, EventArgs e)

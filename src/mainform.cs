@@ -12,20 +12,20 @@ namespace WICDS_Manager {
 		private string dateiPfad;
 		private int errorcode;
 		private int selIndex;
-		private string message1;
-		private string message2;
-		private string message3;
-		private string message4;
-		private string message5;
-		private string message6;
-		private string message7;
-		private string message8;
-		private string message9;
-		private string message10;
-		private string message11;
-		private string message12;
-		private string message13;
-		private string message14;
+		private string meldungEingelesen;
+		private string meldungMapCycleNichtEingelesen;
+		private string meldungNichtEingelesen;
+		private string meldungFalscheDatei;
+		private string meldungGespeichert;
+		private string meldungIniNichtGespeichert;
+		private string meldungMapCycleNichtGespeichert;
+		private string meldungFehlerBeimSpeichern;
+		private string meldungZurueckgesetzt;
+		private string meldungUngueltigerWert;
+		private string meldungFehlerBeimSpeichernVorStart;
+		private string meldungServerGestartet;
+		private string meldungServerNichtGestartet;
+		private string meldungServerGestoppt;
 
 		private System.Windows.Forms.TabControl tabControl1;
 		private System.Windows.Forms.TabPage tabServeroptionen;
@@ -291,20 +291,20 @@ namespace WICDS_Manager {
 		/// Setzt die Texte des Fensters und die Statusmeldungen auf Deutsch.
 		/// </summary>
 		private void TextAufDeutsch() {
-			message1 = "wic_ds.ini erfolgreich eingelesen.";
-			message2 = "Die Map-Cycle-Datei konnte nicht eingelesen werden!";
-			message3 = "Die Datei konnte nicht eingelesen werden!";
-			message4 = "Bitte eine wic_ds.ini oder server.ini auswählen!";
-			message5 = "Einstellungen gespeichert.";
-			message6 = "Die ini konnte nicht gespeichert werden!";
-			message7 = "Die Map-Cycle-Datei konnte nicht gespeichert werden!";
-			message8 = "Fehler beim Speichern!";
-			message9 = "Ungespeicherte Änderungen zurückgesetzt.";
-			message10 = "Ungültiger Wert in der Datei!";
-			message11 = "Fehler beim Speichern!";
-			message12 = "Server gestartet.";
-			message13 = "wic_ds.exe konnte nicht gestartet werden!";
-			message14 = "Server gestoppt.";
+			meldungEingelesen = "wic_ds.ini erfolgreich eingelesen.";
+			meldungMapCycleNichtEingelesen = "Die Map-Cycle-Datei konnte nicht eingelesen werden!";
+			meldungNichtEingelesen = "Die Datei konnte nicht eingelesen werden!";
+			meldungFalscheDatei = "Bitte eine wic_ds.ini oder server.ini auswählen!";
+			meldungGespeichert = "Einstellungen gespeichert.";
+			meldungIniNichtGespeichert = "Die ini konnte nicht gespeichert werden!";
+			meldungMapCycleNichtGespeichert = "Die Map-Cycle-Datei konnte nicht gespeichert werden!";
+			meldungFehlerBeimSpeichern = "Fehler beim Speichern!";
+			meldungZurueckgesetzt = "Ungespeicherte Änderungen zurückgesetzt.";
+			meldungUngueltigerWert = "Ungültiger Wert in der Datei!";
+			meldungFehlerBeimSpeichernVorStart = "Fehler beim Speichern!";
+			meldungServerGestartet = "Server gestartet.";
+			meldungServerNichtGestartet = "wic_ds.exe konnte nicht gestartet werden!";
+			meldungServerGestoppt = "Server gestoppt.";
 			
 			tabServeroptionen.Text = "Serveroptionen";
 			tabErweitert.Text = "Erweiterte Optionen";
@@ -360,20 +360,20 @@ namespace WICDS_Manager {
 		/// Setzt die Texte des Fensters und die Statusmeldungen auf Englisch.
 		/// </summary>
 		private void TextAufEnglisch() {
-			message1 = "wic_ds.ini read successfully.";
-			message2 = "The map cycle file could not be read!";
-			message3 = "The file could not be read!";
-			message4 = "Please choose a wic_ds.ini or server.ini!";
-			message5 = "Settings saved.";
-			message6 = "The ini could not be saved!";
-			message7 = "The map cycle file could not be saved!";
-			message8 = "Error while saving!";
-			message9 = "Unsaved changes reset.";
-			message10 = "Invalid value in the file!";
-			message11 = "Error while saving!";
-			message12 = "Server started.";
-			message13 = "wic_ds.exe could not be started!";
-			message14 = "Server stopped.";
+			meldungEingelesen = "wic_ds.ini read successfully.";
+			meldungMapCycleNichtEingelesen = "The map cycle file could not be read!";
+			meldungNichtEingelesen = "The file could not be read!";
+			meldungFalscheDatei = "Please choose a wic_ds.ini or server.ini!";
+			meldungGespeichert = "Settings saved.";
+			meldungIniNichtGespeichert = "The ini could not be saved!";
+			meldungMapCycleNichtGespeichert = "The map cycle file could not be saved!";
+			meldungFehlerBeimSpeichern = "Error while saving!";
+			meldungZurueckgesetzt = "Unsaved changes reset.";
+			meldungUngueltigerWert = "Invalid value in the file!";
+			meldungFehlerBeimSpeichernVorStart = "Error while saving!";
+			meldungServerGestartet = "Server started.";
+			meldungServerNichtGestartet = "wic_ds.exe could not be started!";
+			meldungServerGestoppt = "Server stopped.";
 			
 			tabServeroptionen.Text = "Server options";
 			tabErweitert.Text = "Advanced options";
