@@ -100,10 +100,11 @@ namespace WICDS_Manager
 			}catch{
 				toolStripStatusLabel1.Text = meldungFehlerBeimSpeichernVorStart;
 			}
+			if (toolStripStatusLabel1.Text != meldungGespeichert)
+				return;
 			try{
 				System.Diagnostics.Process.Start(dateiPfad.Substring(0, dateiPfad.Length - 10) + "wic_ds.exe");
-				if (toolStripStatusLabel1.Text == meldungGespeichert)
-					toolStripStatusLabel1.Text = meldungServerGestartet;
+				toolStripStatusLabel1.Text = meldungServerGestartet;
 			}catch{
 				toolStripStatusLabel1.Text = meldungServerNichtGestartet;
 			}

@@ -284,8 +284,7 @@ namespace WICDS_Manager.Tests
 			Feld<TextBox>("textBoxMapCycleDatei").Text = "maps/mapcycle.txt";
 			Klick("buttonStart");
 			Assert.AreEqual("Die Map-Cycle-Datei konnte nicht gespeichert werden!", Status);
-			Assert.IsTrue(ServerLaeuft(true));
-			Klick("buttonStop");
+			Assert.IsFalse(ServerLaeuft(true));
 		}
 		
 		[Test]
